@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Bolero;
 using Elmish;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.FSharp.Core;
 
 namespace fsharp_pwa3.Client
@@ -318,6 +319,26 @@ namespace fsharp_pwa3.Client
       [DebuggerNonUserCode]
       internal ViewClosure()
       {
+      }
+      /// <summary>
+      /// A div holding the model's text and a Ping button that dispatches Ping.
+      /// </summary>
+      public override Node Invoke(Model model, FSharpFunc<Message, Unit> dispatch)
+      {
+        return Html.elt("div", null, Html.text(model.x), Html.elt("button", new PingClickClosure(dispatch), Html.text("Ping")));
+      }
+    }
+    [Serializable]
+    internal sealed class PingClickClosure : FSharpFunc<MouseEventArgs, Unit>
+    {
+      public FSharpFunc<Message, Unit> dispatch;
+      internal PingClickClosure(FSharpFunc<Message, Unit> dispatch)
+      {
+        this.dispatch = dispatch;
+      }
+      public override Unit Invoke(MouseEventArgs _arg1)
+      {
+        return this.dispatch.Invoke(Message.Ping);
       }
     }
   }
