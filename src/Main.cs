@@ -21,9 +21,10 @@ namespace fsharp_pwa3.Client
         return MainStartup.initModel;
       }
     }
-    [Serializable]
+    [Serializable, CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class Model : IEquatable<Model>, IStructuralEquatable, IComparable<Model>, IComparable, IStructuralComparable
     {
+      [CompilationMapping(SourceConstructFlags.Field, 0)]
       public string x
       {
         get;
@@ -139,7 +140,7 @@ namespace fsharp_pwa3.Client
         return false;
       }
     }
-    [Serializable, StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto), DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [Serializable, StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto), DebuggerDisplay("{__DebugDisplay(),nq}"), CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class Message : IEquatable<Message>, IStructuralEquatable, IComparable<Message>, IComparable, IStructuralComparable
     {
       [DebuggerNonUserCode]
@@ -150,6 +151,7 @@ namespace fsharp_pwa3.Client
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public static Message Ping
       {
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         get
         {
           return Message._unique_Ping;
