@@ -62,7 +62,7 @@ namespace Bolero
       this.onClick = onClick;
       this.children = children;
     }
-    public void Render(RenderTreeBuilder builder, ref int sequence)
+    internal void Render(RenderTreeBuilder builder, ref int sequence)
     {
       if(this.name == null)
       {
