@@ -316,7 +316,7 @@ namespace fsharp_pwa3.Client
       }
     }
     [Serializable]
-    internal sealed partial class ViewClosure : OptimizedClosures.FSharpFunc<Model, FSharpFunc<Message, Unit>, Node>
+    internal sealed class ViewClosure : OptimizedClosures.FSharpFunc<Model, FSharpFunc<Message, Unit>, Node>
     {
       [DebuggerNonUserCode]
       internal ViewClosure()
